@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using System.IO;
+using ACHIEVEMENT = Constants.ACHIEVEMENT;
 
 public class DbgOnGUIScript : MonoBehaviour
 {

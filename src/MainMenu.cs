@@ -823,6 +823,7 @@ public class MainMenu : MonoBehaviour
         if (product_id == Constants.IAP_PRODUCT_ID_BONUSPACK)
         {
             statusText.SetMessage("Bonus Pack Unlocked!");
+            GlobalGameOptions.SetDidPurchaseBonusPack(true);
 
             // The shop panel is redrawn only when it is on screen, so it swaps to the purchased
             // view. The success message is shown either way.

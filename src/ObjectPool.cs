@@ -136,7 +136,7 @@ public class ObjectPool : MonoBehaviour
 			}
 			else
 			{
-				obj.SetPool( this, false );
+				obj.SetPool( null, false );
 
 				obj.gameObject.SetActiveRecursively(false);
 				obj.transform.parent		= myTransform;
