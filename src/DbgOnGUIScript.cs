@@ -133,7 +133,7 @@ public class DbgOnGUIScript : MonoBehaviour
 		{
 			int row=0;
 			// row += 0 keeps the first button at y=0. Each later button adds 50, giving y = 50,
-			// 100, 150, 200, 250, 300.
+			// 100, 150, 200, 250, 300, 350.
 			if (GUI.Button(new Rect(0, row+=0, 50, 50), "close"))
 			{
 				showMenu = SubMenu.none;
@@ -167,6 +167,14 @@ public class DbgOnGUIScript : MonoBehaviour
 			if (GUI.Button(new Rect(0, row+=50, 150, 50), "Announce"))
 			{
 				showMenu = SubMenu.announce;
+			}
+
+			if (GUI.Button(new Rect(0, row+=50, 150, 50), "Convert Ghost Runs"))
+			{
+				foreach (string path in Directory.GetFiles("Assets/GRin"))
+				{
+					ConvertGhostRun(Path.GetFileName(path));
+				}
 			}
 
 			return;
