@@ -30,8 +30,6 @@ public static class GoogleIABManager
     public static event Action<GooglePurchase> purchaseSucceededEvent;
     public static event Action<string> purchaseFailedEvent;
 
-    internal static void Raise(Action raise) { Host.Post(raise); }
-
     internal static void BillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
     internal static void BillingNotSupported(string e) { if (billingNotSupportedEvent != null) billingNotSupportedEvent(e); }
     internal static void Inventory(List<GooglePurchase> h, List<GoogleSkuInfo> p) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(h, p); }
@@ -50,22 +48,22 @@ public static class GoogleIAB
     public static void init(string publicKey)
     {
         Debug.Log("[GoogleIAB] init, billing " + (billingSupported ? "supported" : "not supported"));
-        if (billingSupported) GoogleIABManager.Raise(GoogleIABManager.BillingSupported);
-        else GoogleIABManager.Raise(() => GoogleIABManager.BillingNotSupported("Billing service unavailable on device."));
+        if (billingSupported) Host.Post(GoogleIABManager.BillingSupported);
+        else Host.Post(() => GoogleIABManager.BillingNotSupported("Billing service unavailable on device."));
     }
 
     public static void queryInventory(string[] skus)
     {
         Debug.Log("[GoogleIAB] queryInventory " + string.Join(", ", skus));
         List<GoogleSkuInfo> products = skus.Select(s => new GoogleSkuInfo { productId = s }).ToList();
-        GoogleIABManager.Raise(() => GoogleIABManager.Inventory(new List<GooglePurchase>(), products));
+        Host.Post(() => GoogleIABManager.Inventory(new List<GooglePurchase>(), products));
     }
 
     public static void purchaseProduct(string sku, string developerPayload)
     {
         Debug.Log("[GoogleIAB] purchaseProduct " + sku + (answersPaid ? ": paid" : ": unpaid"));
-        if (answersPaid) GoogleIABManager.Raise(() => GoogleIABManager.PurchaseSucceeded(new GooglePurchase { productId = sku, purchaseState = GooglePurchase.GooglePurchaseState.Purchased }));
-        else GoogleIABManager.Raise(() => GoogleIABManager.PurchaseFailed("Payment not completed"));
+        if (answersPaid) Host.Post(() => GoogleIABManager.PurchaseSucceeded(new GooglePurchase { productId = sku, purchaseState = GooglePurchase.GooglePurchaseState.Purchased }));
+        else Host.Post(() => GoogleIABManager.PurchaseFailed("Payment not completed"));
     }
 
     public static void unbindService() { Debug.Log("[GoogleIAB] unbindService"); }

@@ -34,7 +34,6 @@ namespace UnityEngine
         {
             if (o is Component) ((Component)o).gameObject.RemoveComponent((Component)o);
             else if (o is GameObject) ((GameObject)o).DestroyNow();
-            else if (o != null) o.destroyed = true;
         }
 
         public static void DontDestroyOnLoad(Object o) { }
@@ -190,8 +189,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount { get { return children.Count; } }
-
         public Transform Find(string childName) { return children.FirstOrDefault(c => c.name == childName); }
     }
 
@@ -213,7 +210,6 @@ namespace UnityEngine
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public static Color white { get { return new Color(1, 1, 1, 1); } }
-        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "RGBA({0}, {1}, {2}, {3})", r, g, b, a); }
     }
 
     public struct Rect
@@ -416,7 +412,7 @@ namespace UnityEngine
         /// <summary>Moves time on: plug-in messages are delivered, then the Invokes that fall due run.</summary>
         public static void Advance(float seconds)
         {
-            while (messages.Count > 0) messages.Dequeue()();
+            Deliver();
             float end = Time.time + seconds * Time.timeScale;
             while (true)
             {
@@ -426,10 +422,15 @@ namespace UnityEngine
                 Time.time = Math.Max(Time.time, next.due);
                 if (next.target) next.target.Send(next.method);
                 Start();
-                while (messages.Count > 0) messages.Dequeue()();
+                Deliver();
             }
             Time.time = end;
             Start();
+        }
+
+        private static void Deliver()
+        {
+            while (messages.Count > 0) messages.Dequeue()();
         }
 
         /// <summary>One OnGUI pass; a click may be queued on a label first. Returns the labels drawn.</summary>

@@ -121,10 +121,12 @@ public class SavedStateTests : SceneTest
     [Fact]
     public void OverlayAchievementButtonsMarkAndReset()
     {
-        PlayGameServices.authenticate();
         Gui("menu", "Achievements", "POGO");
-        Assert.Contains("unlockAchievement " + Constants.GetAchievementGooglePlay(ACHIEVEMENT.POGO), output.ToString());
         Assert.Equal(1, PlayerPrefs.GetInt("Achievement_POGO"));
+        Assert.DoesNotContain("unlockAchievement", output.ToString());
+        PlayGameServices.authenticate();
+        Gui("LONG_ENDO");
+        Assert.Contains("unlockAchievement " + Constants.GetAchievementGooglePlay(ACHIEVEMENT.LONG_ENDO), output.ToString());
         Gui("Reset Achievements");
         Assert.False(PlayerPrefs.HasKey("Achievement_POGO"));
     }
