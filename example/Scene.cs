@@ -35,7 +35,7 @@ public class Scene
         return scene;
     }
 
-    public GameObject Add(string name, params Type[] components)
+    private GameObject Add(string name, params Type[] components)
     {
         GameObject go = new GameObject(name);
         objects.Add(go);
