@@ -55,7 +55,9 @@ public static class GlobalGameOptions
         return mapId == MAP_ID.BEACH || IsLevelStoryComplete(difficulty, mapId - 1);
     }
 
-    public static bool IsLevelStoryComplete(GAME_DIFFICULTY difficulty, MAP_ID mapId) { return PlayerPrefs.GetInt("StoryComplete_" + difficulty + "_" + mapId, 0) == 1; }
+    private static string StoryCompleteKey(GAME_DIFFICULTY difficulty, MAP_ID mapId) { return "StoryComplete_" + difficulty + "_" + mapId; }
+
+    public static bool IsLevelStoryComplete(GAME_DIFFICULTY difficulty, MAP_ID mapId) { return PlayerPrefs.GetInt(StoryCompleteKey(difficulty, mapId), 0) == 1; }
 
     public static void SetLevelCompetitionPlacing(MAP_ID mapId, int placing) { PlayerPrefs.SetInt("CompetitionPlacing_" + mapId, placing); }
 
@@ -68,12 +70,16 @@ public static class GlobalGameOptions
     /// <summary>
     /// Collected challenge pieces are kept as one bit per index.
     /// </summary>
+    private static string CollectedKey(MAP_ID mapId, COLLECTABLE_PIECE piece) { return "Collected_" + mapId + "_" + piece; }
+
+    private static int GetCollectedMask(MAP_ID mapId, COLLECTABLE_PIECE piece) { return PlayerPrefs.GetInt(CollectedKey(mapId, piece), 0); }
+
     public static int GetNumCompletedChallenges(MAP_ID mapId)
     {
         int count = 0;
         foreach (COLLECTABLE_PIECE piece in Enum.GetValues(typeof(COLLECTABLE_PIECE)))
         {
-            for (int mask = PlayerPrefs.GetInt("Collected_" + mapId + "_" + piece, 0); mask != 0; mask >>= 1)
+            for (int mask = GetCollectedMask(mapId, piece); mask != 0; mask >>= 1)
             {
                 count += mask & 1;
             }
@@ -100,25 +106,22 @@ public static class GlobalGameOptions
         return Constants.IsTrickUnlockedInLiteVersion(trickFamily) || PlayerPrefs.GetInt("TrickUnlocked_" + trickFamily, 0) == 1;
     }
 
-    public static int GetNumUnlockedTricks()
+    private static int CountUnlockedTricks(string nameEnding)
     {
         int count = 0;
         foreach (BIKE_TRICK_FAMILY trickFamily in Enum.GetValues(typeof(BIKE_TRICK_FAMILY)))
         {
-            if (IsTrickUnlocked(trickFamily)) count++;
+            if (IsTrickUnlocked(trickFamily) && trickFamily.ToString().EndsWith(nameEnding)) count++;
         }
         return count;
     }
 
-    public static int GetNumUnlockedGrinds()
-    {
-        int count = 0;
-        foreach (BIKE_TRICK_FAMILY trickFamily in Enum.GetValues(typeof(BIKE_TRICK_FAMILY)))
-        {
-            if (IsTrickUnlocked(trickFamily) && trickFamily.ToString().EndsWith("GRIND")) count++;
-        }
-        return count;
-    }
+    public static int GetNumUnlockedTricks() { return CountUnlockedTricks(""); }
+
+    /// <summary>
+    /// Grinds are the trick families whose names end in GRIND.
+    /// </summary>
+    public static int GetNumUnlockedGrinds() { return CountUnlockedTricks("GRIND"); }
 
     public static float GetJumpSkill() { return PlayerPrefs.GetFloat("JumpSkill", 0f); }
     public static float GetBalanceSkill() { return PlayerPrefs.GetFloat("BalanceSkill", 0f); }
@@ -133,11 +136,11 @@ public static class GlobalGameOptions
         {
             foreach (GAME_DIFFICULTY difficulty in Enum.GetValues(typeof(GAME_DIFFICULTY)))
             {
-                PlayerPrefs.DeleteKey("StoryComplete_" + difficulty + "_" + mapId);
+                PlayerPrefs.DeleteKey(StoryCompleteKey(difficulty, mapId));
             }
             foreach (COLLECTABLE_PIECE piece in Enum.GetValues(typeof(COLLECTABLE_PIECE)))
             {
-                PlayerPrefs.DeleteKey("Collected_" + mapId + "_" + piece);
+                PlayerPrefs.DeleteKey(CollectedKey(mapId, piece));
             }
             PlayerPrefs.DeleteKey("CompetitionPlacing_" + mapId);
             PlayerPrefs.DeleteKey("CompetitionWon_" + mapId);
@@ -157,7 +160,7 @@ public static class GlobalGameOptions
     /// <summary>
     /// Marks the map story-complete at the current difficulty, which unlocks the next one.
     /// </summary>
-    public static void DbgPretendLevelCompleted(MAP_ID mapId) { PlayerPrefs.SetInt("StoryComplete_" + GetGameDifficulty() + "_" + mapId, 1); }
+    public static void DbgPretendLevelCompleted(MAP_ID mapId) { PlayerPrefs.SetInt(StoryCompleteKey(GetGameDifficulty(), mapId), 1); }
 
     public static void DbgCheatModeSkipStory()
     {
@@ -169,11 +172,11 @@ public static class GlobalGameOptions
 
     public static bool DbgIsItemShowable(MAP_ID mapId, COLLECTABLE_PIECE piece, int index, bool unused)
     {
-        return (PlayerPrefs.GetInt("Collected_" + mapId + "_" + piece, 0) & (1 << index)) == 0;
+        return (GetCollectedMask(mapId, piece) & (1 << index)) == 0;
     }
 
     public static void DbgCollectCollectable(MAP_ID mapId, COLLECTABLE_PIECE piece, int index)
     {
-        PlayerPrefs.SetInt("Collected_" + mapId + "_" + piece, PlayerPrefs.GetInt("Collected_" + mapId + "_" + piece, 0) | (1 << index));
+        PlayerPrefs.SetInt(CollectedKey(mapId, piece), GetCollectedMask(mapId, piece) | (1 << index));
     }
 }

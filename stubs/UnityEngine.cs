@@ -483,7 +483,7 @@ namespace UnityEngine
         /// <summary>Applies a change, then runs Awake/OnEnable or OnDisable where it changed activation.</summary>
         internal static void ChangeActivation(Action change)
         {
-            List<GameObject> before = GameObject.all.Where(g => g.activeInHierarchy).ToList();
+            HashSet<GameObject> before = new HashSet<GameObject>(GameObject.all.Where(g => g.activeInHierarchy));
             change();
             if (loading) return;
             foreach (GameObject go in GameObject.all.ToList())
