@@ -35,6 +35,7 @@ public static class Program
                 else if (words[0] == "gui")
                 {
                     Host.OnGUI(arg);
+                    if (!Host.clickTaken) Console.WriteLine("no overlay button labelled " + arg);
                 }
                 else if (words[0] == "wait")
                 {

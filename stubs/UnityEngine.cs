@@ -10,6 +10,7 @@ using System.IO;
 using System.Linq;
 using System.Net.NetworkInformation;
 using System.Reflection;
+using System.Text.RegularExpressions;
 
 namespace UnityEngine
 {
@@ -244,14 +245,16 @@ namespace UnityEngine
         public static GUISkin skin;
         internal static readonly List<string> labels = new List<string>();
         internal static string queuedClick;
+        internal static int queuedSkips;
 
         public static bool Button(Rect position, string text) { return GUILayout.Button(text); }
 
         internal static bool Draw(string text)
         {
             labels.Add(text);
-            // A click names the label, or its first line when the label has several.
-            if (queuedClick == null || (queuedClick != text && queuedClick != text.Split('\n')[0])) return false;
+            // A click names the label, or its first line when the label has several; skipped
+            // buttons with that label pass it on to the next.
+            if (queuedClick == null || (queuedClick != text && queuedClick != text.Split('\n')[0]) || queuedSkips-- > 0) return false;
             queuedClick = null;
             return true;
         }
@@ -433,12 +436,21 @@ namespace UnityEngine
             while (messages.Count > 0) messages.Dequeue()();
         }
 
-        /// <summary>One OnGUI pass; a click may be queued on a label first. Returns the labels drawn.</summary>
+        /// <summary>Whether a button took the click queued on the last OnGUI pass.</summary>
+        public static bool clickTaken;
+
+        /// <summary>
+        /// One OnGUI pass; a click may be queued on a label first, "label #n" for the n-th button
+        /// drawn with it. Returns the labels drawn.
+        /// </summary>
         public static List<string> OnGUI(string click = null)
         {
-            GUI.queuedClick = click;
+            Match numbered = Regex.Match(click ?? string.Empty, @"^(.*) #(\d+)$");
+            GUI.queuedClick = numbered.Success ? numbered.Groups[1].Value : click;
+            GUI.queuedSkips = numbered.Success ? int.Parse(numbered.Groups[2].Value) - 1 : 0;
             GUI.labels.Clear();
             foreach (MonoBehaviour b in ActiveBehaviours()) b.Send("OnGUI");
+            clickTaken = GUI.queuedClick == null;
             GUI.queuedClick = null;
             return GUI.labels.ToList();
         }

@@ -77,6 +77,9 @@ public class SavedStateTests : SceneTest
         var labels = Gui("Beach (Current)");
         Assert.Contains("Beach\nC:0 S:0 T:0", labels);
         Assert.Contains("Park (Current)\nC:0 S:0 T:0", labels);
+        Gui("1 #2");
+        Assert.Equal(1, PlayerPrefs.GetInt("CompetitionPlacing_PARK"));
+        Assert.False(PlayerPrefs.HasKey("CompetitionPlacing_BEACH"));
         Gui("2");
         Assert.Equal(2, PlayerPrefs.GetInt("CompetitionPlacing_BEACH"));
         Assert.Equal(0, PlayerPrefs.GetInt("CompetitionWon_BEACH"));
@@ -103,13 +106,16 @@ public class SavedStateTests : SceneTest
     {
         Assert.DoesNotContain("0", Gui("menu", "unlock"));
         GameMasterX level = new GameObject("level").AddComponent<GameMasterX>();
-        level.easyChallengeMarkers = Enumerable.Range(0, 3).Select(i => new GameObject("marker" + i)).ToArray();
+        level.easyChallengeMarkers = Enumerable.Range(0, 4).Select(i => new GameObject("marker" + i)).ToArray();
         Assert.Contains("0", Gui());
         var labels = Gui("0");
         Assert.Contains("Beach (Current)\nC:1 S:0 T:0", labels);
         Assert.False(level.easyChallengeMarkers[0].activeSelf);
         Assert.True(level.easyChallengeMarkers[1].activeSelf);
         Assert.Equal(1, GlobalGameOptions.GetNumCompletedChallengesTotal());
+        Gui("3 #2");
+        Assert.False(level.easyChallengeMarkers[3].activeSelf);
+        Assert.False(PlayerPrefs.HasKey("CompetitionPlacing_BEACH"));
 
         // Outside a pause, a level hides the overlay unless it always shows.
         scene.Get<DbgOnGUIScript>().alwaysShow = false;
