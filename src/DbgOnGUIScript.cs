@@ -496,10 +496,10 @@ public class DbgOnGUIScript : MonoBehaviour
 	{
 		try
 		{
-			StreamReader sr = new StreamReader("Assets/GRin/"+fname);
+			using StreamReader sr = new StreamReader("Assets/GRin/"+fname);
 			// false means any existing file of the same name is overwritten. Both paths are
 			// relative to the process working directory.
-			StreamWriter sw = new StreamWriter("Assets/GRout/"+fname, false);
+			using StreamWriter sw = new StreamWriter("Assets/GRout/"+fname, false);
 
 			// One entry is reused for every row. Only the fields read for the current row are
 			// overwritten; the rest keep the previous row's values.
@@ -634,8 +634,8 @@ public class DbgOnGUIScript : MonoBehaviour
 				{
 					sOut += string.Format("{0}\t{1}\t{2}\t", entry.healthTransientMask, entry.ticketTransientMask, entry.starTransientMask);
 				}
-				// Only the two known control modes produce a session block here. The mode value is
-				// written first, then the mode's buttons, then autoBalanceOn and tiltValue.
+				// The mode value is written first, then the mode's buttons (none for a mode other
+				// than the two known ones), then autoBalanceOn and tiltValue.
 				if (writeSessionData)
 				{
 					if (entry.playerControlsMode == (int)PlayerControls.ControlMode.STANDARD)
@@ -645,6 +645,10 @@ public class DbgOnGUIScript : MonoBehaviour
 					else if (entry.playerControlsMode == (int)PlayerControls.ControlMode.SIMPLIFIED)
 					{
 						sOut += string.Format("{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}\t{9:0.###}\t", entry.playerControlsMode, entry.simplifiedBrakeIsPressed, entry.simplifiedJumpIsPressed, entry.simplifiedGrindIsPressed, entry.simplifiedGrindIsPressedDir, entry.simplifiedTrickIsPressed, entry.simplifiedTrickIsPressedDir, entry.simplifiedFlipIsPressed, entry.autoBalanceOn, entry.tiltValue);
+					}
+					else
+					{
+						sOut += string.Format("{0}\t{1}\t{2:0.###}\t", entry.playerControlsMode, entry.autoBalanceOn, entry.tiltValue);
 					}
 				}
 				sw.WriteLine(sOut);
