@@ -494,12 +494,14 @@ public class DbgOnGUIScript : MonoBehaviour
 
 	private void ConvertGhostRun(string fname)
 	{
+		bool outputOpened = false;
 		try
 		{
 			using StreamReader sr = new StreamReader("Assets/GRin/"+fname);
 			// false means any existing file of the same name is overwritten. Both paths are
 			// relative to the process working directory.
 			using StreamWriter sw = new StreamWriter("Assets/GRout/"+fname, false);
+			outputOpened = true;
 
 			// One entry is reused for every row. Only the fields read for the current row are
 			// overwritten; the rest keep the previous row's values.
@@ -659,6 +661,7 @@ public class DbgOnGUIScript : MonoBehaviour
 		catch (Exception ex)
 		{
 			Debug.Log(ex.ToString());
+			if (outputOpened) File.Delete("Assets/GRout/"+fname);
 		}
 	}
 }
