@@ -58,12 +58,17 @@ public class Scoreboard : MonoBehaviour
         }
     }
 
+    private static string AchievementKey(ACHIEVEMENT achievement)
+    {
+        return "Achievement_" + achievement;
+    }
+
     /// <summary>
     /// Saves the achievement; when signed in, it is unlocked on Google Play Games too.
     /// </summary>
     public void MarkAchievement(ACHIEVEMENT achievement, bool achieved)
     {
-        PlayerPrefs.SetInt("Achievement_" + achievement, achieved ? 1 : 0);
+        PlayerPrefs.SetInt(AchievementKey(achievement), achieved ? 1 : 0);
         if (achieved && PlayGameServices.isSignedIn())
         {
             PlayGameServices.unlockAchievement(Constants.GetAchievementGooglePlay(achievement));
@@ -72,14 +77,14 @@ public class Scoreboard : MonoBehaviour
 
     private bool HasAchievement(ACHIEVEMENT achievement)
     {
-        return PlayerPrefs.GetInt("Achievement_" + achievement, 0) == 1;
+        return PlayerPrefs.GetInt(AchievementKey(achievement), 0) == 1;
     }
 
     public void ResetAchievements()
     {
         for (ACHIEVEMENT a = 0; a < ACHIEVEMENT.LAST; a++)
         {
-            PlayerPrefs.DeleteKey("Achievement_" + a);
+            PlayerPrefs.DeleteKey(AchievementKey(a));
         }
     }
 
