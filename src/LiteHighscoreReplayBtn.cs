@@ -12,15 +12,15 @@ public class LiteHighscoreReplayBtn : MonoBehaviour
 
     private void Start()
     {
-        DoStuff();
+        UpdateButtonState();
     }
 
     private void OnEnable()
     {
-        DoStuff();
+        UpdateButtonState();
     }
 
-    private void DoStuff()
+    private void UpdateButtonState()
     {
         // Runs from both Start and OnEnable so the button state follows the current map and
         // difficulty each time the menu reappears. The button only shows in the lite build; in the
