@@ -104,9 +104,9 @@ public class MainMenu : MonoBehaviour
         SocialNetworking.twitterLoginFailedEvent += OnTwitterLoginFailed;
         SocialNetworking.twitterLogoutEvent += OnTwitterLogout;
 
-        GPGManager.authenticationSucceededEvent += authenticationSucceededEvent;
-        GPGManager.authenticationFailedEvent += authenticationFailedEvent;
-        GPGManager.userSignedOutEvent += userSignedOutEvent;
+        GPGManager.authenticationSucceededEvent += OnAuthenticationSucceeded;
+        GPGManager.authenticationFailedEvent += OnAuthenticationFailed;
+        GPGManager.userSignedOutEvent += OnUserSignedOut;
     }
 
     void OnDisable()
@@ -123,27 +123,27 @@ public class MainMenu : MonoBehaviour
         SocialNetworking.twitterLoginFailedEvent -= OnTwitterLoginFailed;
         SocialNetworking.twitterLogoutEvent -= OnTwitterLogout;
 
-        GPGManager.authenticationSucceededEvent -= authenticationSucceededEvent;
-        GPGManager.authenticationFailedEvent -= authenticationFailedEvent;
-        GPGManager.userSignedOutEvent -= userSignedOutEvent;
+        GPGManager.authenticationSucceededEvent -= OnAuthenticationSucceeded;
+        GPGManager.authenticationFailedEvent -= OnAuthenticationFailed;
+        GPGManager.userSignedOutEvent -= OnUserSignedOut;
     }
 
     /// <summary>
     /// Both sign-in and sign-out go back to the main menu, because that is where the leaderboard
     /// and local scores buttons get re-toggled.
     /// </summary>
-    void authenticationSucceededEvent(string param)
+    void OnAuthenticationSucceeded(string param)
     {
         ShowMainMenu();
         statusText.SetMessage("Successful login to Google+");
     }
 
-    void authenticationFailedEvent(string error)
+    void OnAuthenticationFailed(string error)
     {
         statusText.SetMessage("Google+ login failed.");
     }
 
-    void userSignedOutEvent()
+    void OnUserSignedOut()
     {
         ShowMainMenu();
         statusText.SetMessage("Signed out from Google+");
