@@ -95,7 +95,7 @@ public class MainMenu : MonoBehaviour
         IAP.initializedEvent += OnIAPInitialized;
         IAP.purchaseSucceededEvent += OnIAPPurchaseSucceeded;
 
-        SocialNetworking.facebookLoginSucceededEvent += OnFacebookLoginSuceeded;
+        SocialNetworking.facebookLoginSucceededEvent += OnFacebookLoginSucceeded;
         SocialNetworking.facebookLoginFailedEvent += OnFacebookLoginFailed;
         SocialNetworking.facebookLoggedOutEvent += OnFacebookLoggedOut;
         SocialNetworking.facebookUserInfoEvent += OnFacebookUserInfo;
@@ -114,7 +114,7 @@ public class MainMenu : MonoBehaviour
         IAP.initializedEvent -= OnIAPInitialized;
         IAP.purchaseSucceededEvent -= OnIAPPurchaseSucceeded;
 
-        SocialNetworking.facebookLoginSucceededEvent -= OnFacebookLoginSuceeded;
+        SocialNetworking.facebookLoginSucceededEvent -= OnFacebookLoginSucceeded;
         SocialNetworking.facebookLoginFailedEvent -= OnFacebookLoginFailed;
         SocialNetworking.facebookLoggedOutEvent -= OnFacebookLoggedOut;
         SocialNetworking.facebookUserInfoEvent -= OnFacebookUserInfo;
@@ -748,7 +748,7 @@ public class MainMenu : MonoBehaviour
         }
     }
 
-    private void OnFacebookLoginSuceeded()
+    private void OnFacebookLoginSucceeded()
     {
         statusText.SetMessage("Successful login to Facebook");
     }
