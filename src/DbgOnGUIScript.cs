@@ -511,9 +511,8 @@ public class DbgOnGUIScript : MonoBehaviour
 
 			// fix header
 			sIn = sr.ReadLine();
-			// "\t"[0] is the tab char, since this Split overload takes chars. The header needs at
-			// least 8 tab-separated fields, or sa[7] throws.
-			sa = sIn.Split("\t"[0]);
+			// The header needs at least 8 tab-separated fields, or sa[7] throws.
+			sa = sIn.Split('\t');
 			// The header is copied through field by field with no change in count or order. A
 			// reader of the new format expects exactly these eight fields.
 			string sOut = string.Format("{0:D6}\t{1}\t{2}\t{3:D6}\t{4:D6}\t{5:D1}\t{6:D1}\t{7:D1}", sa[0],sa[1],sa[2],sa[3],sa[4],sa[5],sa[6],sa[7]);
@@ -535,7 +534,7 @@ public class DbgOnGUIScript : MonoBehaviour
 				// ReadLine returns null at end of file, which is the only normal loop exit.
 				if (sIn==null)
 					break;
-				sa = sIn.Split("\t"[0]);
+				sa = sIn.Split('\t');
 				// i walks the columns in fixed writer order. Inserting, removing or reordering a
 				// read here shifts every later field and breaks the parse.
 				int i=0;
