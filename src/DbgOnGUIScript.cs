@@ -294,7 +294,7 @@ public class DbgOnGUIScript : MonoBehaviour
 			GUILayout.BeginArea(new Rect(50, 0, Screen.width, Screen.height), GUI.skin.window);
 			GUILayout.BeginHorizontal();
 			// ACHIEVEMENT.LAST is the end marker and gets no button.
-			for (int i=0; i<(int)(ACHIEVEMENT.LAST); i++)
+			for (int i=0; i<(int)ACHIEVEMENT.LAST; i++)
 			{
 				// This starts a new row every four buttons. At i=0 it closes the row opened above
 				// while that row is still empty.
