@@ -125,15 +125,15 @@ public static class Constants {
     private static int iOSVersion() {
         // Stays 0 whenever the first segment is not a plain integer, for example on a non-iOS
         // description. Callers therefore get 0 instead of an exception.
-        int versionStatus = 0;
+        int majorVersion = 0;
         string versionString = SystemInfo.operatingSystem.Replace("iPhone OS ", string.Empty);
-        string[] iOSVersion = versionString.Split('.');
+        string[] versionParts = versionString.Split('.');
         // Split always returns at least one element, even for an empty string. An empty first
         // segment fails to parse and leaves 0.
-        if (iOSVersion.Length > 0) {
-            int.TryParse(iOSVersion[0], out versionStatus);
+        if (versionParts.Length > 0) {
+            int.TryParse(versionParts[0], out majorVersion);
         }
-        return versionStatus;
+        return majorVersion;
     }
 
     public static string GetBuyFullVersionURL() {
