@@ -52,7 +52,7 @@ public class IAP : MonoBehaviour
 	
 	#endregion
 
-	#region Public Methods methods
+	#region Public Methods
 	public static void Init()
 	{
 		GoogleIAB.init(Constants.IABPK());
